@@ -86,6 +86,7 @@ public class Main : MonoBehaviour {
 		// Clearing play lets the next round's Play call start its clip.
 		Player.Stop();
 		play = false;
+		CancelInvoke();
 		Invoke("New", 1.2f);
 	}
 

@@ -1,7 +1,7 @@
-// Stands in for the Unity engine: only what src/Main.cs, the example and the tests call.
+// Stands in for the Unity engine: only what this project calls.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
+using System.Linq;
 
 namespace UnityEngine {
 	public class Component {
@@ -34,9 +34,9 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		public void Invoke(string methodName, float time) {
-			Time.due.Enqueue(() => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null), Time.time + time);
-		}
+		public void Invoke(string methodName, float time) => Time.due.Enqueue((Action)Delegate.CreateDelegate(typeof(Action), this, methodName), Time.time + time);
+
+		public void CancelInvoke() => Time.due = new(Time.due.UnorderedItems.Where(call => call.Element.Target != this));
 	}
 
 	public static class Time {
@@ -46,10 +46,9 @@ namespace UnityEngine {
 		// Moves the clock on, running the calls that fall due in time order.
 		public static void Step(float seconds) {
 			float end = time + seconds;
-			while (due.TryPeek(out Action call, out float at) && at <= end) {
-				due.Dequeue();
+			while (due.TryPeek(out _, out float at) && at <= end) {
 				time = at;
-				call();
+				due.Dequeue()();
 			}
 			time = end;
 		}

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Xunit;
 
 public class MainTests {
-	// Lander[i] names the language of Musik[i].
 	static string Language(Main main) => ((string[])typeof(Main).GetField("Lander", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main))[Array.IndexOf(main.Musik, main.Player.clip)];
 
 	[Fact]
@@ -39,8 +38,12 @@ public class MainTests {
 		Assert.Equal(Color.red, main.Button[wrong].GetComponent<Image>().color);
 		Assert.Equal(Color.green, main.Button[right].GetComponent<Image>().color);
 		Assert.False(main.Player.isPlaying);
+		Time.Step(1);
+		main.Check(wrong);
 		Time.Step(1.2f);
 		Assert.All(main.Button, b => Assert.Equal(Color.white, b.GetComponent<Image>().color));
+		Assert.True(main.Player.isPlaying);
+		Time.Step(1.5f);
 		Assert.True(main.Player.isPlaying);
 	}
 }
