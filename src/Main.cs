@@ -23,7 +23,7 @@ public class Main : MonoBehaviour {
 
 	public void Play() {
 		// Ignored until Stop runs, 0.2 seconds after the clip ends.
-		if (play == true) {
+		if (play) {
 			return;
 		}
 		play = true;
